@@ -1,0 +1,13 @@
+namespace WebForms_ControlOperaciones
+{
+    public partial class SiteMaster
+    {
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder HeadContent;
+
+        protected global::System.Web.UI.WebControls.LoginView HeadLoginView;
+
+        protected global::Syncfusion.JavaScript.Web.Menu menuPrincipal;
+
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder MainContent;
+    }
+}
