@@ -298,9 +298,11 @@ CREATE TABLE "operacionesE"."InformeSemanalElectricidad" (
 );
 
 -- Gas.
+-- Final: an operation in this state is finished.
 CREATE TABLE "operacionesGas"."Estado" (
     "ID" integer PRIMARY KEY,
-    "Nombre" varchar(50) NOT NULL
+    "Nombre" varchar(50) NOT NULL,
+    "Final" boolean NOT NULL DEFAULT false
 );
 
 CREATE TABLE "operacionesGas"."ResultadoIntervencion" (

@@ -15,6 +15,6 @@ GRANT pg_read_server_files TO controloperaciones;
 \connect controloperaciones
 GRANT EXECUTE ON FUNCTION pg_read_file(text, bigint, bigint) TO controloperaciones;
 SQL
-for sql in schema electricidad; do
+for sql in schema electricidad gas; do
     PGPASSWORD=controloperaciones psql -v ON_ERROR_STOP=1 -q -h 127.0.0.1 -U controloperaciones -d controloperaciones -f "$here/$sql.sql"
 done

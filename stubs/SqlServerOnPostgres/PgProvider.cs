@@ -284,8 +284,10 @@ namespace SqlServerOnPostgres
                 result.Value = values;
                 return result;
             }
-            result.DbType = parameter.DbType == DbType.DateTime2 ? DbType.DateTime : parameter.DbType;
+            // A null keeps no type, so PostgreSQL takes the type of the place it goes to.
             result.Value = parameter.Value ?? DBNull.Value;
+            if (result.Value != DBNull.Value)
+                result.DbType = parameter.DbType == DbType.DateTime2 ? DbType.DateTime : parameter.DbType;
             return result;
         }
     }
