@@ -40,6 +40,12 @@ namespace Tests
 
             dm.DeleteEvento(dm.GetEventos().Single());
             Assert.Empty(new DMCommon().GetEventos());
+
+            // Dispose releases the context: a set it returned no longer runs, a new call opens another.
+            var eventos = dm.GetEventos();
+            dm.Dispose();
+            Assert.Throws<InvalidOperationException>(() => eventos.ToList());
+            Assert.Empty(dm.GetEventos());
         }
 
         [Fact]
@@ -58,7 +64,7 @@ namespace Tests
             dm.AddNotificacion(new Notificacion { Descripcion = "Revisar", IdTipoNotificacion = 1 });
             Assert.Throws<DbUpdateException>(() => new DMCommon().AddNotificacion(new Notificacion { Descripcion = "Sin tipo", IdTipoNotificacion = 9 }));
             Notificacion added = dm.GetNotificaciones().Single();
-            new DMCommon().EditNotificacion(new Notificacion { ID = added.ID, Descripcion = "Revisado", IdTipoNotificacion = 2 });
+            dm.EditNotificacion(new Notificacion { ID = added.ID, Descripcion = "Revisado", IdTipoNotificacion = 2 });
             Notificacion edited = new DMCommon().GetNotificaciones().Single();
             Assert.Equal("Revisado", edited.Descripcion);
             Assert.Equal(2, edited.IdTipoNotificacion);

@@ -1,14 +1,15 @@
 using Domain.Context;
 using EntitiesCommon.Entities;
+using System;
 using System.Collections.Generic;
 
 namespace Domain.DAL
 {
     /// <summary>
     /// Data access for events, notifications and maps, with one shared CommonContext for the
-    /// object's lifetime.
+    /// object's lifetime. Dispose releases it; a later call opens a new one.
     /// </summary>
-    public class DMCommon
+    public class DMCommon : IDisposable
     {
         CommonContext db { get; set; }
         public DMCommon()
@@ -19,6 +20,12 @@ namespace Domain.DAL
             db.Configuration.AutoDetectChangesEnabled = false;
             db.Configuration.LazyLoadingEnabled = false;
             db.Configuration.ProxyCreationEnabled = false;
+        }
+
+        public void Dispose()
+        {
+            if (db != null) db.Dispose();
+            db = null;
         }
 
         #region Eventos
@@ -86,6 +93,9 @@ namespace Domain.DAL
             Notificacion m = db.Notificacion.Find(notificacion.ID);
             m.Descripcion = notificacion.Descripcion;
             m.IdTipoNotificacion = notificacion.IdTipoNotificacion;
+            // Change detection is off: detect the new type here, or a loaded old type stays attached
+            // and the save fails after its commit.
+            db.ChangeTracker.DetectChanges();
             db.Entry(m).State = System.Data.Entity.EntityState.Modified;
             db.SaveChanges();
         }
