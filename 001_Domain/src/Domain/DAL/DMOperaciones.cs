@@ -104,7 +104,7 @@ namespace Domain.DAL
                 // With EXEC, arguments bind by position. The order of the names in this string
                 // must follow the order in which the procedure declares its parameters, not the
                 // SqlParameter names.
-                var enumerable = this.db.Database.ExecuteSqlCommand("EXEC " + procName + " @numeroSemana, @año, @filenameCSV", param1, param2, param3);
+                this.db.Database.ExecuteSqlCommand("EXEC " + procName + " @numeroSemana, @año, @filenameCSV", param1, param2, param3);
             }
 
             /// <summary>
@@ -120,7 +120,7 @@ namespace Domain.DAL
                 param1.Value = filename;
 
                 string procName = "spOperacionesElectricidadImportarInformeDiario";
-                var enumerable = this.db.Database.ExecuteSqlCommand("EXEC " + procName + " @filenameCSV", param1);
+                this.db.Database.ExecuteSqlCommand("EXEC " + procName + " @filenameCSV", param1);
             }
 
             /// <summary>
@@ -146,9 +146,7 @@ namespace Domain.DAL
                 string procName = "spOperacionesElectricidadGetInformeDiario";
                 // ToList runs the procedure now and buffers every row. The result does not depend
                 // on the context or connection once this method returns.
-                var enumerable = (this.db.Database.SqlQuery<InformeProcesado>("EXEC " + procName + " @fecha, @grupoOperacion, @tipoOS, @estadosOS, @centros, @contratas", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeProcesado>("EXEC " + procName + " @fecha, @grupoOperacion, @tipoOS, @estadosOS, @centros, @contratas", param1, param2, param3, param4, param5, param6).ToList();
             }
 
             /// <summary>
@@ -173,9 +171,7 @@ namespace Domain.DAL
                 param5.Value = idCentro;
 
                 string procName = "spOperacionesElectricidadGetDetallesInformeDiario";
-                var enumerable = (this.db.Database.SqlQuery<DetallesInformeDiarioElectricidad>("EXEC " + procName + " @fecha, @idTipoOS, @idEstadosOS, @idContrata, @idCentro", param1, param2, param3, param4, param5)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<DetallesInformeDiarioElectricidad>("EXEC " + procName + " @fecha, @idTipoOS, @idEstadosOS, @idContrata, @idCentro", param1, param2, param3, param4, param5).ToList();
             }
 
             /// <summary>
@@ -199,9 +195,7 @@ namespace Domain.DAL
                 var param7 = this.GetParameterList(contratas, "@contratas");
                 
                 string procName = "spOperacionesElectricidadGetInformeSemanal";
-                var enumerable = (this.db.Database.SqlQuery<InformeProcesado>("EXEC " + procName + " @año, @numeroSemana, @grupoOperacion, @tipoOS, @estadosOS, @centros, @contratas", param1, param2, param3, param4, param5, param6, param7)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeProcesado>("EXEC " + procName + " @año, @numeroSemana, @grupoOperacion, @tipoOS, @estadosOS, @centros, @contratas", param1, param2, param3, param4, param5, param6, param7).ToList();
             }
 
             /// <summary>
@@ -228,9 +222,7 @@ namespace Domain.DAL
 
 
                 string procName = "spOperacionesElectricidadGetDetallesInformeSemanal";
-                var enumerable = (this.db.Database.SqlQuery<DetallesInformeSemanalElectricidad>("EXEC " + procName + " @año, @semanas, @idTipoOS, @estadosOS, @idContrata, @idCentro", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<DetallesInformeSemanalElectricidad>("EXEC " + procName + " @año, @semanas, @idTipoOS, @estadosOS, @idContrata, @idCentro", param1, param2, param3, param4, param5, param6).ToList();
             }
 
             /// <summary>
@@ -256,9 +248,7 @@ namespace Domain.DAL
 
                 string procName = "spOperacionesElectricidadGetInformeSemanalMedidaIndustrial";
                 // Positional binding: @estadosOS is the fourth argument and @tipoOS the fifth.
-                var enumerable = (this.db.Database.SqlQuery<InformeProcesadoMedidaIndustrial>("EXEC " + procName + " @año, @numeroSemana, @grupoOperacion, @estadosOS, @tipoOS, @centros, @contratas", param1, param2, param3, param4, param5, param6, param7)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeProcesadoMedidaIndustrial>("EXEC " + procName + " @año, @numeroSemana, @grupoOperacion, @estadosOS, @tipoOS, @centros, @contratas", param1, param2, param3, param4, param5, param6, param7).ToList();
             }
 
             /// <summary>
@@ -280,9 +270,7 @@ namespace Domain.DAL
                 var param6 = this.GetParameterList(contratas, "@contratas");
 
                 string procName = "spOperacionesElectricidadGetResumenMedidaIndustrial";
-                var enumerable = (this.db.Database.SqlQuery<InformeResumenMedidaIndustrial>("EXEC " + procName + " @año, @numeroSemana, @gruposOS, @tipoOS, @centros, @contratas", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeResumenMedidaIndustrial>("EXEC " + procName + " @año, @numeroSemana, @gruposOS, @tipoOS, @centros, @contratas", param1, param2, param3, param4, param5, param6).ToList();
             }
 
             /// <summary>
@@ -303,9 +291,7 @@ namespace Domain.DAL
                 var param5 = this.GetParameterList(contratas, "@contratas");
 
                 string procName = "spOperacionesElectricidadGetInformeSemanalMedidaIndustrialCampaña";
-                var enumerable = (this.db.Database.SqlQuery<InformeMedidaIndustrialCampaña>("EXEC " + procName + " @año, @numeroSemana, @tiposOS, @centros, @contratas", param1, param2, param3, param4, param5)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeMedidaIndustrialCampaña>("EXEC " + procName + " @año, @numeroSemana, @tiposOS, @centros, @contratas", param1, param2, param3, param4, param5).ToList();
             }
 
             /// <summary>
@@ -329,9 +315,7 @@ namespace Domain.DAL
                 if (this.db == null)
                     this.db = new OperacionesContext();
 
-                var result = this.db.GrupoOS.Where(x => x.TipoControlOperacion.Any(y => y.ID == idTipoControlOperacion));
-
-                return result;
+                return this.db.GrupoOS.Where(x => x.TipoControlOperacion.Any(y => y.ID == idTipoControlOperacion));
             }
             /// <summary>
             /// Order types linked to the given control type. The query is deferred like
@@ -342,9 +326,7 @@ namespace Domain.DAL
                 if (this.db == null)
                     this.db = new OperacionesContext();
 
-                var result = this.db.TipoOS.Where(x => x.TipoControlOperacion.Any(y => y.ID == idTipoControlOperacion));
-
-                return result;
+                return this.db.TipoOS.Where(x => x.TipoControlOperacion.Any(y => y.ID == idTipoControlOperacion));
             }
             /// <summary>
             /// All centres, with no filter. The query is deferred.
@@ -413,7 +395,7 @@ namespace Domain.DAL
                 if (this.db == null)
                     this.db = new OperacionesContext();
 
-                var result = this.db.InformeDiarioGas.Where(x => x.FechaInforme == fecha)
+                return this.db.InformeDiarioGas.Where(x => x.FechaInforme == fecha)
                     .GroupBy(x => new { x.Operario, x.IdTeam, x.CodigoOperario })
                     .Select(y => new Operario
                     {
@@ -421,9 +403,6 @@ namespace Domain.DAL
                         Codigo = y.Key.CodigoOperario,
                         Nombre = y.Key.Operario
                     });
-
-
-                return result;
             }
 
             /// <summary>
@@ -445,9 +424,7 @@ namespace Domain.DAL
                 var param5 = this.GetParameterListString(operarios, "@operarios");
 
                 string procName = "spOperacionesGasGetInformeOperacionesCCAA";
-                var enumerable = (this.db.Database.SqlQuery<InformeOperacionesCCAA>("EXEC " + procName + " @fecha, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeOperacionesCCAA>("EXEC " + procName + " @fecha, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5).ToList();
             }
             /// <summary>
             /// Gas operations per team. estadoFinal is sent as a bit, and the list filters work as
@@ -468,9 +445,7 @@ namespace Domain.DAL
                 var param6 = this.GetParameterListString(operarios, "@operarios");
 
                 string procName = "spOperacionesGasGetInformeOperacionesTeam";
-                var enumerable = (this.db.Database.SqlQuery<InformeOperacionesTeam>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeOperacionesTeam>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6).ToList();
             }
             /// <summary>
             /// Average working hours for the date. It takes no filters.
@@ -484,9 +459,7 @@ namespace Domain.DAL
                 param1.Value = fecha;
                 
                 string procName = "spOperacionesGasGetInformeOperacionesPromedioHorasTrabajo";
-                var enumerable = (this.db.Database.SqlQuery<InformePromedioHorasTrabajo>("EXEC " + procName + " @fecha", param1)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformePromedioHorasTrabajo>("EXEC " + procName + " @fecha", param1).ToList();
             }
             /// <summary>
             /// Gas operations per operation type. Its parameters are the same as the per-team
@@ -507,9 +480,7 @@ namespace Domain.DAL
                 var param6 = this.GetParameterListString(operarios, "@operarios");
 
                 string procName = "spOperacionesGasGetInformeOperacionesTipoOperacion";
-                var enumerable = (this.db.Database.SqlQuery<InformeOperacionesTipoOperacion>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeOperacionesTipoOperacion>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6).ToList();
             }
 
             /// <summary>
@@ -531,9 +502,7 @@ namespace Domain.DAL
                 var param6 = this.GetParameterListString(operarios, "@operarios");
 
                 string procName = "spOperacionesGasGetInformeOperacionesOperarioTipoOperacion";
-                var enumerable = (this.db.Database.SqlQuery<InformeOperacionesOperarioTipoOperacion>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeOperacionesOperarioTipoOperacion>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6).ToList();
             }
 
             /// <summary>
@@ -555,9 +524,7 @@ namespace Domain.DAL
                 var param6 = this.GetParameterListString(operarios, "@operarios");
 
                 string procName = "spOperacionesGasGetInformeOperacionesResultadosOperario";
-                var enumerable = (this.db.Database.SqlQuery<InformeOperacionesOperario>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeOperacionesOperario>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6).ToList();
             }
 
             /// <summary>
@@ -578,9 +545,7 @@ namespace Domain.DAL
                 var param6 = this.GetParameterListString(operarios, "@operarios");
 
                 string procName = "spOperacionesGasGetInformeOperacionesSinExitoTeam";
-                var enumerable = (this.db.Database.SqlQuery<InformeOperacionesSinExitoTeam>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeOperacionesSinExitoTeam>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6).ToList();
             }
 
             /// <summary>
@@ -601,9 +566,7 @@ namespace Domain.DAL
                 var param6 = this.GetParameterListString(operarios, "@operarios");
 
                 string procName = "spOperacionesGasGetInformeOperacionesSinExitoTipoOperacion";
-                var enumerable = (this.db.Database.SqlQuery<InformeOperacionesSinExitoTipoOperacion>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeOperacionesSinExitoTipoOperacion>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6).ToList();
             }
 
             /// <summary>
@@ -624,9 +587,7 @@ namespace Domain.DAL
                 var param6 = this.GetParameterListString(operarios, "@operarios");
 
                 string procName = "spOperacionesGasGetInformeOperacionesTiemposOperario";
-                var enumerable = (this.db.Database.SqlQuery<InformeOperacionesTiemposOperario>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<InformeOperacionesTiemposOperario>("EXEC " + procName + " @fecha, @estadoFinal, @teams, @tiposOperacion, @resultadosIntervencion, @operarios", param1, param2, param3, param4, param5, param6).ToList();
             }
 
             /// <summary>
@@ -640,9 +601,7 @@ namespace Domain.DAL
                     this.db = new OperacionesContext();
 
                 string procName = "spOperacionesElectridadGetAños";
-                var enumerable = (this.db.Database.SqlQuery<int>("EXEC " + procName)).ToList();
-
-                return enumerable;
+                return this.db.Database.SqlQuery<int>("EXEC " + procName).ToList();
             }
 
             /// <summary>
@@ -654,9 +613,7 @@ namespace Domain.DAL
                 if (this.db == null)
                     this.db = new OperacionesContext();
 
-                var result = this.db.InformeSemanalElectricidad.Select(x => x.NumeroSemana).Distinct();
-
-                return result;
+                return this.db.InformeSemanalElectricidad.Select(x => x.NumeroSemana).Distinct();
             }
 
             /// <summary>
