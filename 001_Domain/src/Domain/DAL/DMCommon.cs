@@ -62,7 +62,7 @@ namespace Domain.DAL
         {
             if (db == null) db = new CommonContext();
             // Remove needs an entity tracked by this context; a detached instance makes it throw.
-            Evento m = db.Aviso.Remove(evento);
+            db.Aviso.Remove(evento);
             db.SaveChanges();
         }
         #endregion
@@ -103,7 +103,7 @@ namespace Domain.DAL
         public void DeleteNotificacion(Notificacion notificacion)
         {
             if (db == null) db = new CommonContext();
-            Notificacion m = db.Notificacion.Remove(notificacion);
+            db.Notificacion.Remove(notificacion);
             db.SaveChanges();
         }
         #endregion
