@@ -153,7 +153,7 @@ namespace Domain.DAL
             /// Detail rows behind one cell of the daily report. A single order type, contractor and
             /// centre are passed as scalars, and the states are passed as a list.
             /// </summary>
-            public IEnumerable<DetallesInformeDiarioElectricidad> GetDetallesInformeDiarioElectricidad(DateTime fecha, int idOS, int[] idEstadosOS, int idContrata, int idCentro)
+            public IEnumerable<DetallesInformeDiarioElectricidad> GetDetallesInformeDiarioElectricidad(DateTime fecha, int idTipoOS, int[] idEstadosOS, int idContrata, int idCentro)
             {
                 if (this.db == null)
                     this.db = new OperacionesContext();
@@ -161,7 +161,7 @@ namespace Domain.DAL
                 var param1 = new SqlParameter("@fecha", SqlDbType.Date);
                 param1.Value = fecha;
                 var param2 = new SqlParameter("@idTipoOS", SqlDbType.Int);
-                param2.Value = idOS;
+                param2.Value = idTipoOS;
                
                 var param3 = this.GetParameterList(idEstadosOS, "@idEstadosOS");
                 
